@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+
+public class DropdownSample : MonoBehaviour
+{
+    [SerializeField]
+    private TextMeshProUGUI text;
+
+    [SerializeField]
+    private TMP_Dropdown dropdownWithoutPlaceholder;
+
+    [SerializeField]
+    private TMP_Dropdown dropdownWithPlaceholder;
+
+    /// <summary>
+    /// Only the placeholder dropdown is checked. A value of -1 means nothing is selected there.
+    /// </summary>
+    public void OnButtonClick()
+    {
+        text.text = dropdownWithPlaceholder.value > -1 ? "Selected values:\n" + dropdownWithoutPlaceholder.value.ToString() + " - " + dropdownWithPlaceholder.value.ToString() : "Error: Please make a selection";
+    }
+
+}

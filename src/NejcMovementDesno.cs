@@ -1,0 +1,33 @@
+using UnityEngine;
+using TMPro;
+using UnityEngine.SceneManagement;
+
+public class NejcMovementDesno : MonoBehaviour
+{
+    public Rigidbody2D rb2d;
+    float moveX;
+    float speed;
+    public Animator anim;
+
+    void Start()
+    {
+        speed = 3f;
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (transform.position.x < -2.4f)
+        {
+            anim.SetBool("isHojaDesno", true);
+            transform.Translate(Vector2.right * speed * Time.deltaTime);
+
+        }
+        else
+        {
+            anim.SetBool("isHojaDesno", false);
+
+        }
+    }
+}

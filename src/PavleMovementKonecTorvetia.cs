@@ -1,0 +1,62 @@
+using UnityEngine;
+
+using UnityEngine.SceneManagement;
+
+public class PavleMovementKonecTorvetia : MonoBehaviour
+{
+
+    public Rigidbody2D rb2d;
+    private float moveX; 
+    private float speed;
+
+
+
+    // Animator
+    public Animator anim;
+
+
+
+   
+    
+    
+    
+    private void Start()
+    {
+       speed=3;
+    }
+
+
+
+
+    // Sprememba animacije
+    void Update()
+    {
+
+        if (transform.position.x<10.25f)
+        {
+           
+            anim.SetBool("isPavleWalkRight", true);
+           
+
+            
+            transform.Translate(Vector2.right*speed*Time.deltaTime);
+           
+           
+            
+        }
+        
+        
+        else 
+        {
+            anim.SetBool("isPavleWalkRight", false);
+            
+            
+
+            
+        }
+        
+    }
+    
+    
+
+}
