@@ -299,6 +299,7 @@ public class GameManagerHandler : MonoBehaviour
     {
         index = 0;
         SteviloPoskusovObrazi++;
+        checking = new bool[checking.Length];
         Awake();
         GameStart();
     }
