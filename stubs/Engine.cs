@@ -150,22 +150,18 @@ namespace UnityEngine
 
         static void Log(Exception e) => Console.Error.WriteLine($"{e.GetType().Name}: {e.Message}");
 
-        // A coroutine of a script that is gone or inactive ends; one that waits resumes after Update.
+        // A coroutine of a script that is gone or inactive ends. One that waits resumes after Update,
+        // in a later frame: a WaitWhile's condition is first asked in the next frame.
         static void RunCoroutines()
         {
             foreach (var coroutine in coroutines.ToList())
             {
-                if (coroutine.done)
-                {
-                    continue;
-                }
                 if (!coroutine.owner || !coroutine.owner.gameObject.activeInHierarchy)
                 {
                     coroutine.done = true;
                 }
-                else if (coroutine.wait != null ? !Waiting(coroutine) : coroutine.frame < frame && now >= coroutine.until)
+                else if (!coroutine.done && coroutine.frame < frame && now >= coroutine.until && !Waiting(coroutine))
                 {
-                    coroutine.wait = null;
                     Advance(coroutine);
                 }
             }
@@ -176,25 +172,11 @@ namespace UnityEngine
         {
             try
             {
-                while (coroutine.routine.MoveNext())
+                if (coroutine.routine.MoveNext())
                 {
-                    switch (coroutine.routine.Current)
-                    {
-                        case WaitWhile wait:
-                            coroutine.wait = wait;
-                            if (Waiting(coroutine))
-                            {
-                                return;
-                            }
-                            coroutine.wait = null;
-                            continue;
-                        case WaitForSeconds wait:
-                            coroutine.until = now + wait.seconds;
-                            break;
-                        default:
-                            coroutine.until = 0;
-                            break;
-                    }
+                    var current = coroutine.routine.Current;
+                    coroutine.wait = current as WaitWhile;
+                    coroutine.until = current is WaitForSeconds wait ? now + wait.seconds : 0;
                     coroutine.frame = frame;
                     return;
                 }
@@ -210,7 +192,7 @@ namespace UnityEngine
         {
             try
             {
-                return coroutine.wait.keepWaiting;
+                return coroutine.wait != null && coroutine.wait.keepWaiting;
             }
             catch (Exception e)
             {
