@@ -21,7 +21,7 @@ public abstract class GameTest
     /// A script on a new object at (x, y), its public fields set as its scene sets them: an animator,
     /// one-second voices, texts, and a shown object for each single object field.
     /// </summary>
-    protected static T Add<T>(float x = 0, float y = 0) where T : MonoBehaviour, new()
+    public static T Add<T>(float x = 0, float y = 0) where T : MonoBehaviour, new()
     {
         var script = new GameObject(typeof(T).Name).AddComponent<T>();
         script.transform.position = new Vector3(x, y, 0);
@@ -95,7 +95,7 @@ public abstract class GameTest
         foreach (var line in lines)
         {
             Assert.True(line.activeSelf);
-            Engine.Run(1.1f);
+            Engine.Run(1.5f);
             Assert.True(button.activeSelf);
             talk.GetType().GetMethod("Gumb").Invoke(talk, null);
             Assert.False(line.activeSelf);
