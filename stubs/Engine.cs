@@ -52,7 +52,7 @@ namespace UnityEngine
             Input.mouseDown = true;
         }
 
-        /// <summary>Steps frames of 1/60 s until the given game time has passed.</summary>
+        /// <summary>Steps frames of 1/60 s for the given number of seconds.</summary>
         public static void Run(float seconds)
         {
             for (int i = 0; i < Math.Ceiling(seconds / Frame - 1e-3); i++)

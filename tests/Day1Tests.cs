@@ -130,6 +130,9 @@ public class Day1Tests : GameTest
         Answer(0, 1, 2, 2, 0, 1);
         Assert.True(game.right_wrong[1].activeSelf);
         Assert.False(game.right_wrong[0].activeSelf);
+        Engine.Run(5.1f);
+        Assert.Equal(0, PlayerPrefs.GetInt("PoskusiTorvetia"));
+        Assert.Null(Scene);
 
         game.Restart();
         Assert.False(game.right_wrong[1].activeSelf);
