@@ -35,8 +35,6 @@ namespace UnityEngine
             float distance = (float)System.Math.Sqrt(toTarget.x * toTarget.x + toTarget.y * toTarget.y);
             return distance <= maxDistanceDelta ? target : current + toTarget / distance * maxDistanceDelta;
         }
-
-        public override string ToString() => $"({x:F2}, {y:F2})";
     }
 
     public struct Vector3

@@ -97,7 +97,7 @@ public class Day2Tests : GameTest
         return pavle;
     }
 
-    static GameObject Letter<T>(PavleMovementUlicaFenrotia pavle, string tag) where T : MonoBehaviour, new()
+    static GameObject Letter<T>(string tag) where T : MonoBehaviour, new()
     {
         var letter = Add<T>().gameObject;
         letter.tag = tag;
@@ -130,7 +130,7 @@ public class Day2Tests : GameTest
         Engine.Step();
         Assert.False(Walking(pavle, "IsHojaDesno"));
 
-        var green = Letter<ZeleneCrkeFenrotia>(pavle, "ZelenaCrka");
+        var green = Letter<ZeleneCrkeFenrotia>("ZelenaCrka");
         green.GetComponent<ZeleneCrkeFenrotia>().skriptaManager = pavle.skriptaManager;
         Engine.Step();
         var boxes = pavle.skriptaManager.izpis;
@@ -146,7 +146,7 @@ public class Day2Tests : GameTest
     public void ThirdRedLetterStopsTheGameAndRestartPlaysAgain()
     {
         var pavle = Street();
-        var red = Letter<RdeceCrkeFenrotia>(pavle, "RdecaCrka");
+        var red = Letter<RdeceCrkeFenrotia>("RdecaCrka");
         Engine.Step();
         Catch(red, pavle);
         Catch(red, pavle);
