@@ -123,7 +123,8 @@ public class ChatingZnackeA : MonoBehaviour
     }
     IEnumerator waiter()
     {
-        Conversation(index);
+        if (index < 5)
+            Conversation(index);
         // Only the clip just started is playing, so this chain simply waits for that clip to
         // finish.
         yield return new WaitWhile(() => Znacke3Serif1.isPlaying == true);

@@ -185,7 +185,9 @@ public class ChatingZnackeS : MonoBehaviour
     {
         
 
-        Conversation(index);
+        if(index<maks){
+            Conversation(index);
+        }
 
         yield return new WaitWhile(()=> Znacke3Serif1.isPlaying==true);
         yield return new WaitWhile(()=> Znacke3Serif2.isPlaying==true);

@@ -252,6 +252,7 @@ public class Day1Tests : GameTest
         Converse(talk, talk.TriZnackeS.Skip(4).ToArray(), 0);
         Engine.Run(5.5f);
         Assert.Equal("Zakljucek_Torvetia8", Scene);
+        Assert.Empty(errors.ToString());
     }
 
     [Theory]
@@ -262,6 +263,7 @@ public class Day1Tests : GameTest
         var talk = BadgeTalk(attempts);
         Converse(talk, attempts == 2 ? talk.DveZnackiS : talk.EnaZnackaS);
         Assert.True(talk.endconversationznackeS);
+        Assert.Empty(errors.ToString());
         Assert.All(talk.TriZnackeS, line => Assert.False(line.activeSelf));
     }
 }

@@ -215,6 +215,7 @@ public class Day3Tests : GameTest
         Assert.True(Walking(sheriff, "isSerifWalkRight") && Walking(pavle, "isPavleWalkLeft"));
         Engine.Run(5);
         Assert.Equal("Zakljucek_Torvetia8", Scene);
+        Assert.Empty(errors.ToString());
     }
 
     [Theory]
@@ -226,5 +227,6 @@ public class Day3Tests : GameTest
         Converse(talk, attempts == 2 ? talk.DveZnackiA : talk.EnaZnackaA);
         Assert.Equal(5, talk.index);
         Assert.All(talk.TriZnackeA, line => Assert.False(line.activeSelf));
+        Assert.Empty(errors.ToString());
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -13,7 +15,14 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
-    protected GameTest() => Engine.Reset();
+    /// <summary>What the engine logged of the scripts' exceptions.</summary>
+    protected readonly StringWriter errors = new StringWriter();
+
+    protected GameTest()
+    {
+        Engine.Reset();
+        Console.SetError(errors);
+    }
 
     protected static string Scene => SceneManager.GetActiveScene().name;
 
