@@ -42,6 +42,7 @@ public class PavleNaokolA : MonoBehaviour
         if (gumbek2.active == true)
         {
             CanMovePavle = false;
+            rb.velocity = Vector2.zero;
         }
     }
 

@@ -175,10 +175,10 @@ public class Day3Tests : GameTest
         Engine.Run(1.5f);
         Assert.True(Walking(dogA, "isWalkLeft") && dogA.transform.position.x < 1.5f);
 
+        Engine.Axis("Horizontal", 1);
         pavle.transform.position = dogA.transform.position;
         Engine.Run(0.1f);
         Assert.True(message.activeSelf);
-        Engine.Axis("Horizontal", 1);
         Engine.Run(1);
         Assert.Equal(0, pavle.rb.velocity.x);
         Engine.Run(2);
