@@ -192,22 +192,22 @@ public class PavleHisaMovement : MonoBehaviour
     {
         if (direction == "up")
         {
-            target = new Vector2(transform.position.x, transform.position.y + 0.716f);
+            target = new Vector2(target.x, target.y + 0.716f);
             zaporedje_igralec.Add(1);
         }
         if (direction == "down")
         {
-            target = new Vector2(transform.position.x, transform.position.y - 0.716f);
+            target = new Vector2(target.x, target.y - 0.716f);
             zaporedje_igralec.Add(2);
         }
         if (direction == "left")
         {
-            target = new Vector2(transform.position.x - 0.716f, transform.position.y);
+            target = new Vector2(target.x - 0.716f, target.y);
             zaporedje_igralec.Add(3);
         }
         if (direction == "right")
         {
-            target = new Vector2(transform.position.x + 0.716f, transform.position.y);
+            target = new Vector2(target.x + 0.716f, target.y);
             zaporedje_igralec.Add(4);
         }
     }
