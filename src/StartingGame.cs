@@ -55,6 +55,7 @@ public class StartingGame : MonoBehaviour
     {
         OpisIgre.gameObject.SetActive(false);
         ButtonNazaj.gameObject.SetActive(false);
+        ButtonLegende.gameObject.SetActive(false);
         ButtonZacetek.gameObject.SetActive(true);
         ButtonOpis.gameObject.SetActive(true);
     }
