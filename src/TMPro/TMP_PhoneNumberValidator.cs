@@ -46,8 +46,8 @@ namespace TMPro
                 }
 
             }
-            // Text longer than 13 characters is left unchanged, but ch is still returned.
-            return ch;
+            // Text longer than 13 characters is full: it is left unchanged and ch is refused.
+            return length < 14 ? ch : (char)0;
         }
 
         
