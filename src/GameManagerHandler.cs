@@ -219,8 +219,7 @@ public class GameManagerHandler : MonoBehaviour
     {
          foreach(Transform body_part in body_parts[part].transform)
          {
-           SpriteRenderer renderer = new SpriteRenderer();
-           renderer = body_part.gameObject.GetComponent<SpriteRenderer>();
+           SpriteRenderer renderer = body_part.gameObject.GetComponent<SpriteRenderer>();
            StartCoroutine(fadeIn(renderer, 1, 3)); 
          }
       
@@ -229,8 +228,7 @@ public class GameManagerHandler : MonoBehaviour
 
      void MakeVisibleQuestionFadeIn(int part)
      {
-         SpriteRenderer renderer = new SpriteRenderer();
-         renderer = questions[part].GetComponent<SpriteRenderer>();
+         SpriteRenderer renderer = questions[part].GetComponent<SpriteRenderer>();
          StartCoroutine(fadeIn(renderer, 2, 0));  
      }
    
