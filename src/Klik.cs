@@ -94,9 +94,6 @@ public class Klik : MonoBehaviour
 
     public void Pojdi()
     {
-        int steviloStiki = canvas.transform.childCount;
-
-
         if (resitev.SequenceEqual(algoritem))
         {
 
