@@ -25,10 +25,7 @@ public class RdeceCrkeFenrotia : MonoBehaviour
         transform.Translate(Vector3.down * fallSpeed * Time.deltaTime);
         if (transform.position.y < -5)
         {
-            float x = UnityEngine.Random.Range(-8f, 8f);
-
-            Vector3 temp = new Vector3(x, UnityEngine.Random.Range(10f, 15f), 0);
-            transform.position = temp;
+            transform.position = new Vector3(UnityEngine.Random.Range(-8f, 8f), UnityEngine.Random.Range(10f, 15f), 0);
             List<string> abeceda = new List<string>() { "A", "B", "C", "D", "E", "F", "G" ,"H", "I", "J","K","L","M","N", "O", "P","R","S","T","U","V","Z"};
             crka = abeceda[UnityEngine.Random.Range(0, abeceda.Count)];
                 tekst.text = crka;
@@ -41,10 +38,7 @@ public class RdeceCrkeFenrotia : MonoBehaviour
     {
         if (collision.CompareTag("Policist"))
         {
-            float x = UnityEngine.Random.Range(-8f, 8f);
-            
-            Vector3 temp = new Vector3(x, UnityEngine.Random.Range(10f, 15f), 0);
-            transform.position = temp;
+            transform.position = new Vector3(UnityEngine.Random.Range(-8f, 8f), UnityEngine.Random.Range(10f, 15f), 0);
         }
         
        
