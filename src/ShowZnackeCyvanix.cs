@@ -85,9 +85,9 @@ public class ShowZnackeCyvanix : MonoBehaviour
             {
                 ZnackeViewS[0].gameObject.SetActive(true);
             }
-            foreach (var pepek in ZnackeTorvetia)
+            foreach (var znacka in ZnackeTorvetia)
             {
-                pepek.gameObject.SetActive(false);
+                znacka.gameObject.SetActive(false);
             }
             // Clearing the flag stops a second waiter from showing this day again.
             PrviDan = false;
@@ -112,9 +112,9 @@ public class ShowZnackeCyvanix : MonoBehaviour
             {
                 ZnackeViewK[0].gameObject.SetActive(true);
             }
-            foreach (var nick in ZnackeTorvetia)
+            foreach (var znacka in ZnackeTorvetia)
             {
-                nick.gameObject.SetActive(false);
+                znacka.gameObject.SetActive(false);
             }
             DrugiDan = false;
         }
@@ -138,9 +138,9 @@ public class ShowZnackeCyvanix : MonoBehaviour
             {
                 ZnackeViewA[0].gameObject.SetActive(true);
             }
-            foreach (var pock in ZnackeTorvetia)
+            foreach (var znacka in ZnackeTorvetia)
             {
-                pock.gameObject.SetActive(false);
+                znacka.gameObject.SetActive(false);
             }
             TretjiDan = false;
         }

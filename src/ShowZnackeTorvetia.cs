@@ -210,9 +210,9 @@ public class ShowZnackeTorvetia : MonoBehaviour
         }
 
             // Hides the large badges on every day, once the small ones are shown.
-            foreach (var pock in ZnackeTorvetia)
+            foreach (var znacka in ZnackeTorvetia)
             {
-                pock.gameObject.SetActive(false);
+                znacka.gameObject.SetActive(false);
             }
     }
     IEnumerator NextWaiter()
@@ -235,9 +235,9 @@ public class ShowZnackeTorvetia : MonoBehaviour
     /// </summary>
     IEnumerator Next3Waiter()
     {
-        foreach (var pock in ZnackeView)
+        foreach (var znacka in ZnackeView)
         {
-            if (pock.active == true)
+            if (znacka.active == true)
             {
                 SestevekZnack++;
             }
